@@ -172,7 +172,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         [DisplayTextResourceAttribute("TofCalibrationTechnique_ExternalReference")]
         ExternalReference = 2,
 
-        [DisplayTextResourceAttribute("TofCalibrationTechnique_InternalReference ")]
+        [DisplayTextResourceAttribute("TofCalibrationTechnique_InternalReference")]
         InternalReference = 3,
     }
 

@@ -75,6 +75,10 @@ public abstract class SchemaReaderBase : DisposableBase
         {
         ReadSchemaSimpleType(parentString, element);
         }
+      else if (element.ElementSchemaType is XmlSchemaComplexType)
+        {
+        ReadXmlSchemaComplexType(parentString, (XmlSchemaComplexType)element.ElementSchemaType);
+        }
       }
 
     protected virtual void ReadSchemaSimpleType(string parentString, XmlSchemaElement element)

@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Text;
+using System.Xml;
+using System.Xml.Schema;
 using Agilent.MassSpectrometry.DataAnalysis;
 using Xunit;
 
@@ -79,6 +82,35 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests
           Assert.False( reader.HasValues( MsScanHdrField.ScanId ) );
         }
       }
+    }
+
+    /// <summary>A reader on the base class alone, listing the simple-typed elements it meets.</summary>
+    private class ElementLister : SchemaReaderBase
+    {
+      public readonly List<string> Names = new List<string>();
+
+      public void Read( XmlSchemaElement element )
+      {
+        ReadXmlSchemaElement( null, element );
+      }
+
+      protected override void ReadSchemaSimpleType( string parentString, XmlSchemaElement element )
+      {
+        Names.Add( element.Name );
+      }
+    }
+
+    [Fact]
+    public void BaseReaderReadsTheContentOfNamedComplexTypes()
+    {
+      var set = new XmlSchemaSet();
+      XmlSchema schema = set.Add( null, SamplePath( "MSScan.v2.xsd" ) );
+      set.Compile();
+      var lister = new ElementLister();
+      lister.Read( (XmlSchemaElement)schema.Elements[new XmlQualifiedName( "MSScan" )] );
+      Assert.Equal( "ScanID", lister.Names[0] );
+      Assert.Contains( "DDScanID2", lister.Names );
+      Assert.Equal( "ByteCount", lister.Names[lister.Names.Count - 1] );
     }
 
     [Fact]
