@@ -29,7 +29,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis {
         Dictionary<int, ScanHdrFieldInfo> m_orderInfoDict;
         Dictionary<MsScanHdrField, ScanHdrFieldInfo> m_fieldInfoDict;
         List<MsScanHdrField> m_complexTypeOrder;
-        int m_FieldCount;
+        int m_fieldCount;
 
         public MsScanSchemaReader() {
             m_schemaVersion = 1;
@@ -309,24 +309,24 @@ namespace Agilent.MassSpectrometry.DataAnalysis {
 
         void DoReadSchema(XmlSchema schema) {
             try {
-                IMsScanSchemaReader srtemp = this;
-                m_FieldCount = 0;
+                IMsScanSchemaReader self = this;
+                m_fieldCount = 0;
                 foreach (object obj in schema.Items) {
                     var ct = obj as XmlSchemaComplexType;
                     if (ct != null) {
-                        AddField(++m_FieldCount, ct.Name, XmlTypeCode.None);
+                        AddField(++m_fieldCount, ct.Name, XmlTypeCode.None);
                         ReadXmlSchemaComplexType(ct.Name, ct);
                         if (ct.Name == "ScanRecordType") {
-                            srtemp.SetHasValues(MsScanHdrField.ScanRecordStart, true);
+                            self.SetHasValues(MsScanHdrField.ScanRecordStart, true);
                         }
                         else if (ct.Name == "SpectrumParamsType") {
-                            srtemp.SetHasValues(MsScanHdrField.SpectrumParamsStart, true);
+                            self.SetHasValues(MsScanHdrField.SpectrumParamsStart, true);
                         }
                         else if (ct.Name == "DataDependentScanParamType") {
-                            srtemp.SetHasValues(MsScanHdrField.DdParamsStart, true);
+                            self.SetHasValues(MsScanHdrField.DdParamsStart, true);
                         }
                         else if (ct.Name == "XSpecificParamType") {
-                            srtemp.SetHasValues(MsScanHdrField.XSpecificStart, true);
+                            self.SetHasValues(MsScanHdrField.XSpecificStart, true);
                         }
                     }
                     else {
@@ -404,7 +404,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis {
 
         #endregion // public member functions
 
-        #region IMScanSchemaReader Members
+        #region IMsScanSchemaReader Members
 
         void IMsScanSchemaReader2.ReadSchema(Stream schemaFileStream) {
             XmlReader xmlReader = null;
@@ -521,18 +521,18 @@ namespace Agilent.MassSpectrometry.DataAnalysis {
 
         protected override void ReadSchemaSimpleType(string parentString, XmlSchemaElement element) {
             if (parentString == "SpectrumParamsType") {
-                AddField(++m_FieldCount, element.Name, element.ElementSchemaType.TypeCode);
+                AddField(++m_fieldCount, element.Name, element.ElementSchemaType.TypeCode);
             }
             else if (parentString == "DataDependentScanParamType") {
-                AddField(++m_FieldCount, element.Name, element.ElementSchemaType.TypeCode);
+                AddField(++m_fieldCount, element.Name, element.ElementSchemaType.TypeCode);
             }
             else if (parentString == "XSpecificParamType") {
                 bool xspecific = true;
-                AddField(++m_FieldCount, element.Name, element.ElementSchemaType.TypeCode, xspecific);
+                AddField(++m_fieldCount, element.Name, element.ElementSchemaType.TypeCode, xspecific);
             }
             else {
                 if (element.Name != "Padding" && element.Name != "PadBytes")
-                    AddField(++m_FieldCount, element.Name, element.ElementSchemaType.TypeCode);
+                    AddField(++m_fieldCount, element.Name, element.ElementSchemaType.TypeCode);
             }
         }
 
@@ -559,18 +559,18 @@ namespace Agilent.MassSpectrometry.DataAnalysis {
             }
 
             const int fileHeaderPos = 1;
-            int basFilePos = fileHeaderPos;
+            int basicFilePos = fileHeaderPos;
 
             // we show field to always be present
-            ValidateField(1, MsScanHdrField.ScanId, basFilePos + 1, DataFileValueDataType.Int32);
-            ValidateField(1, MsScanHdrField.ScanMethodNumber, basFilePos + 2, DataFileValueDataType.Int32);
-            ValidateField(1, MsScanHdrField.TimeSegmentId, basFilePos + 3, DataFileValueDataType.Int32);
-            ValidateField(1, MsScanHdrField.ScanTime, basFilePos + 4, DataFileValueDataType.Float64);
-            ValidateField(1, MsScanHdrField.MsLevel, basFilePos + 5, DataFileValueDataType.Int32);
-            ValidateField(1, MsScanHdrField.ScanType, basFilePos + 6, DataFileValueDataType.Int32);
-            ValidateField(1, MsScanHdrField.Tic, basFilePos + 7, DataFileValueDataType.Float64);
-            ValidateField(1, MsScanHdrField.BasePeakMz, basFilePos + 8, DataFileValueDataType.Float64);
-            ValidateField(1, MsScanHdrField.BasePeakValue, basFilePos + 9, DataFileValueDataType.Float64);
+            ValidateField(1, MsScanHdrField.ScanId, basicFilePos + 1, DataFileValueDataType.Int32);
+            ValidateField(1, MsScanHdrField.ScanMethodNumber, basicFilePos + 2, DataFileValueDataType.Int32);
+            ValidateField(1, MsScanHdrField.TimeSegmentId, basicFilePos + 3, DataFileValueDataType.Int32);
+            ValidateField(1, MsScanHdrField.ScanTime, basicFilePos + 4, DataFileValueDataType.Float64);
+            ValidateField(1, MsScanHdrField.MsLevel, basicFilePos + 5, DataFileValueDataType.Int32);
+            ValidateField(1, MsScanHdrField.ScanType, basicFilePos + 6, DataFileValueDataType.Int32);
+            ValidateField(1, MsScanHdrField.Tic, basicFilePos + 7, DataFileValueDataType.Float64);
+            ValidateField(1, MsScanHdrField.BasePeakMz, basicFilePos + 8, DataFileValueDataType.Float64);
+            ValidateField(1, MsScanHdrField.BasePeakValue, basicFilePos + 9, DataFileValueDataType.Float64);
 
             // while it is optional to include these fields, the type is index on 
             // their presence
@@ -613,22 +613,22 @@ namespace Agilent.MassSpectrometry.DataAnalysis {
                 throw new Exception(string.Format("MSScan.xsd {0} requires {1}",
                     vers, NameFromField(MsScanHdrField.SpectrumParamsStart)));
             }
-            basFilePos = self.FieldNumber(MsScanHdrField.SpectrumParamsStart);
-            ValidateField(1, MsScanHdrField.SpectrumFormatID, ++basFilePos, DataFileValueDataType.Int32);
-            ValidateField(1, MsScanHdrField.SpectrumOffset, ++basFilePos, DataFileValueDataType.Int64);
-            ValidateField(1, MsScanHdrField.ByteCount, ++basFilePos, DataFileValueDataType.Int32);
-            ValidateField(1, MsScanHdrField.PointCount, ++basFilePos, DataFileValueDataType.Int32);
+            basicFilePos = self.FieldNumber(MsScanHdrField.SpectrumParamsStart);
+            ValidateField(1, MsScanHdrField.SpectrumFormatID, ++basicFilePos, DataFileValueDataType.Int32);
+            ValidateField(1, MsScanHdrField.SpectrumOffset, ++basicFilePos, DataFileValueDataType.Int64);
+            ValidateField(1, MsScanHdrField.ByteCount, ++basicFilePos, DataFileValueDataType.Int32);
+            ValidateField(1, MsScanHdrField.PointCount, ++basicFilePos, DataFileValueDataType.Int32);
 
             if (self.ContainsKey(MsScanHdrField.ActualsOffset)) {
-                basFilePos = self.FieldNumber(MsScanHdrField.ActualsOffset);
-                ValidateField(1, MsScanHdrField.NumActualsPerScan, ++basFilePos, DataFileValueDataType.Int32);
+                basicFilePos = self.FieldNumber(MsScanHdrField.ActualsOffset);
+                ValidateField(1, MsScanHdrField.NumActualsPerScan, ++basicFilePos, DataFileValueDataType.Int32);
             }
 
             // X-specific fields 
             if (self.ContainsKey(MsScanHdrField.XSpecificStart)) {
-                basFilePos = self.FieldNumber(MsScanHdrField.XSpecificStart);
-                ValidateField(1, MsScanHdrField.XSpecificOffset, ++basFilePos, DataFileValueDataType.Int64);
-                ValidateField(1, MsScanHdrField.XSpecificByteCount, ++basFilePos, DataFileValueDataType.Int32);
+                basicFilePos = self.FieldNumber(MsScanHdrField.XSpecificStart);
+                ValidateField(1, MsScanHdrField.XSpecificOffset, ++basicFilePos, DataFileValueDataType.Int64);
+                ValidateField(1, MsScanHdrField.XSpecificByteCount, ++basicFilePos, DataFileValueDataType.Int32);
             }
 
             // Make sure we didn't include any unanticipated fields
@@ -1131,6 +1131,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis {
             }
         }
 
-        #endregion // IMScanSchemaReader members
+        #endregion // IMsScanSchemaReader members
     }
 }

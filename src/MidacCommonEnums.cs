@@ -72,7 +72,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 
     #endregion
 
-    #region Seperation Techniques type
+    #region Separation Techniques type
 
     [System.Runtime.InteropServices.ComVisible(true)]
     [System.Runtime.InteropServices.Guid("FA49A30C-6AD5-4b54-AA02-9F86E64F8EB0")]
