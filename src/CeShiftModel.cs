@@ -63,9 +63,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         
         public static double GetShift(double t, double A, double B)
         {
-
-            double shift = t - t / (A + B * t);
-            return shift;
+            return t - t / (A + B * t);
         }
     }
 

@@ -289,8 +289,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis {
         void ReadSchema(XmlReader reader) {
             XmlSchema schemaInput = XmlSchema.Read(reader, null);
 
-            m_schemaVersion = 0;
-            m_schemaSubVersion = 0;
             ParseSchemaVersion(schemaInput.Version, out m_schemaVersion, out m_schemaSubVersion);
 
             if (m_schemaVersion <= 0 || m_schemaSubVersion > 3) {
@@ -353,7 +351,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis {
         }
 
         void AddField(int fieldNum, string fieldName, XmlTypeCode xmlType, bool xSpecific) {
-            bool isUnknownField = true;
+            bool isUnknownField;
             MsScanHdrField field = FieldFromName(fieldName, xSpecific, xmlType, out isUnknownField);
             DataFileValueDataType valueType = TypeFromXmlType(xmlType);
 
@@ -412,9 +410,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis {
                 xmlReader = new XmlTextReader(schemaFileStream) { DtdProcessing = DtdProcessing.Prohibit };
                 ReadSchema(xmlReader);
             }
-            catch (Exception e) {
+            catch {
                 ((IMsScanSchemaReader) this).Close();
-                string msg = e.Message;
                 throw;
             }
         }
@@ -425,9 +422,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis {
                 xmlReader = new XmlTextReader(schemaFileName) { DtdProcessing = DtdProcessing.Prohibit };
                 ReadSchema(xmlReader);
             }
-            catch (Exception e) {
+            catch {
                 ((IMsScanSchemaReader) this).Close();
-                string msg = e.Message;
                 throw;
             }
             finally {
@@ -527,8 +523,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis {
                 AddField(++m_fieldCount, element.Name, element.ElementSchemaType.TypeCode);
             }
             else if (parentString == "XSpecificParamType") {
-                bool xspecific = true;
-                AddField(++m_fieldCount, element.Name, element.ElementSchemaType.TypeCode, xspecific);
+                AddField(++m_fieldCount, element.Name, element.ElementSchemaType.TypeCode, true);
             }
             else {
                 if (element.Name != "Padding" && element.Name != "PadBytes")

@@ -80,7 +80,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             if (m_parameters.Coefficients != null)
             {
                 var coefficients = m_parameters.Coefficients;
-                int n = m_parameters.Coefficients.Count;
+                int n = coefficients.Count;
                 double[] t = new double[n];
 
                 for (int i = 0; i < n; ++i)
