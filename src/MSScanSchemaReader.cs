@@ -1004,11 +1004,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis {
                 throw new Exception(string.Format("MSScan.xls {0} does not support {1}", vers, NameFromField(MsScanHdrField.SpectrumParamsStart)));
             }
             if (self.ContainsKey(MsScanHdrField.XSpecificStart)) {
-                throw new Exception(string.Format("MSScan.xls {0} does not support {01}", vers, NameFromField(MsScanHdrField.XSpecificStart)));
+                throw new Exception(string.Format("MSScan.xls {0} does not support {1}", vers, NameFromField(MsScanHdrField.XSpecificStart)));
             }
 
             ValidateField(3, MsScanHdrField.BaseAbund, true, DataFileValueDataType.Int32);
-            ValidateField(3, MsScanHdrField.BaseMsBin, true, DataFileValueDataType.Int32);
             ValidateField(3, MsScanHdrField.BaseMsBin, true, DataFileValueDataType.Int32);
             ValidateField(3, MsScanHdrField.DriftBin, true, DataFileValueDataType.Int16);
             ValidateField(3, MsScanHdrField.FirstNonzeroMsBin, false, DataFileValueDataType.Int32);
