@@ -5,7 +5,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis {
     using System.IO;
     using System.Xml;
     using System.Xml.Schema;
-    using System.Xml.Serialization;
 
     public class MsScanSchemaReader : SchemaReaderBase, IMsScanSchemaReader2, IMsScanSchemaReader {
         private int m_schemaVersion;
